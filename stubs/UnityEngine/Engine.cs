@@ -56,7 +56,7 @@ namespace UnityEngine
             Run("FixedUpdate");
             Contacts();
             Run("Update");
-            foreach (var invoke in invokes.Where(i => i.time <= Time.time + 0.001f).ToList())
+            foreach (var invoke in invokes.Where(i => Due(i.time)).ToList())
             {
                 invokes.Remove(invoke);
                 if (objects.Contains(invoke.script.gameObject))
@@ -64,7 +64,7 @@ namespace UnityEngine
                     invoke.script.Call(invoke.method);
                 }
             }
-            foreach (var destroy in destroys.Where(d => d.time <= Time.time + 0.001f).ToList())
+            foreach (var destroy in destroys.Where(d => Due(d.time)).ToList())
             {
                 destroys.Remove(destroy);
                 if (destroy.obj is GameObject gone && objects.Contains(gone))
@@ -75,6 +75,14 @@ namespace UnityEngine
             }
             tap = false;
             Time.frameCount++;
+        }
+
+        /// <summary>
+        /// Whether a time is reached, allowing for the frames' float steps.
+        /// </summary>
+        static bool Due(float time)
+        {
+            return time <= Time.time + 0.001f;
         }
 
         static List<MonoBehaviour> Scripts()

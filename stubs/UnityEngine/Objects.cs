@@ -33,10 +33,6 @@ namespace UnityEngine
             {
                 var clone = component.Clone();
                 clone.gameObject = copy;
-                if (clone is MonoBehaviour script)
-                {
-                    script.started = false;
-                }
                 copy.components.Add(clone);
             }
             foreach (var child in original.transform.children)
@@ -141,18 +137,13 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls methodName, private ones too, on every script of this object.
+        /// Calls methodName, private ones too, on every script of this object that has it.
         /// </summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            var received = false;
             foreach (var script in GetComponents<MonoBehaviour>())
             {
-                received |= script.Call(methodName, value);
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.Log("SendMessage " + methodName + " has no receiver!");
+                script.Call(methodName, value);
             }
         }
     }
@@ -208,11 +199,10 @@ namespace UnityEngine
         /// <summary>
         /// Calls the script's method of that name, private ones too, when it has one.
         /// </summary>
-        internal bool Call(string methodName, object value = null)
+        internal void Call(string methodName, object value = null)
         {
             var method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             method?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { value }, null);
-            return method != null;
         }
     }
 
