@@ -100,13 +100,12 @@ public static class Program
     static string Describe(Component component)
     {
         var facing = component.transform.rotation * Vector3.forward;
-        var on = component is Animator animator ? animator.bools.Where(b => b.Value).Select(b => b.Key).ToList() : null;
         return component switch
         {
             Transform at when at.GetComponent<Collider>() != null => "at " + at.position,
             Text text => $"\"{text.text}\"",
             Image image => (image.overrideSprite ?? image.sprite)?.name,
-            Animator when on.Count > 0 => "on: " + string.Join(" ", on),
+            Animator animator when animator.bools.ContainsValue(true) => "on: " + string.Join(" ", animator.bools.Where(b => b.Value).Select(b => b.Key)),
             Renderer renderer => renderer.enabled ? "shown" : "hidden",
             Collider collider => (collider.isTrigger ? "trigger " : "collider ") + (collider.enabled ? "on" : "off"),
             DamageManager character => $"{character.tag}, can {character.can}, facing {Math.Atan2(facing.x, facing.z) * 180 / Math.PI:0}°",

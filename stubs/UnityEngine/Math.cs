@@ -105,19 +105,12 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
-
-        public static void InitState(int seed)
-        {
-            random = new System.Random(seed);
-        }
+        static readonly System.Random random = new System.Random();
 
         /// <summary>
         /// An int from min up to max, max left out.
         /// </summary>
         public static int Range(int min, int max) => min < max ? random.Next(min, max) : min;
-
-        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
     /// <summary>

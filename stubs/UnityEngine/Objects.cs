@@ -31,7 +31,7 @@ namespace UnityEngine
             copy.transform.localRotation = original.transform.localRotation;
             foreach (var component in original.components.Where(c => !(c is Transform)))
             {
-                var clone = component.Clone();
+                var clone = (Component)component.MemberwiseClone();
                 clone.gameObject = copy;
                 copy.components.Add(clone);
             }
@@ -160,11 +160,6 @@ namespace UnityEngine
         }
 
         public string tag => gameObject.tag;
-
-        internal Component Clone()
-        {
-            return (Component)MemberwiseClone();
-        }
 
         public T GetComponent<T>()
         {
