@@ -173,9 +173,9 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, int> values = new Dictionary<string, int>();
 
-        public static int GetInt(string key, int defaultValue = 0)
+        public static int GetInt(string key)
         {
-            return values.TryGetValue(key, out var value) ? value : defaultValue;
+            return values.GetValueOrDefault(key);
         }
 
         public static void SetInt(string key, int value)
@@ -212,7 +212,7 @@ namespace UnityEngine
 
         public bool GetBool(string name)
         {
-            return bools.TryGetValue(name, out var value) && value;
+            return bools.GetValueOrDefault(name);
         }
     }
 
@@ -226,7 +226,7 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
+        public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             Console.WriteLine("   sound: " + clip.name);
         }

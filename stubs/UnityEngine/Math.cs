@@ -58,7 +58,8 @@ namespace UnityEngine
         public static Quaternion identity => new Quaternion { q = N.Quaternion.Identity };
 
         /// <summary>
-        /// The rotation that turns +Z toward forward, with +Y kept up; identity for a zero vector.
+        /// The rotation that turns +Z toward forward, with +Y kept up; identity when forward
+        /// is zero or straight up or down.
         /// </summary>
         public static Quaternion LookRotation(Vector3 forward)
         {
